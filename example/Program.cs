@@ -53,22 +53,22 @@ public static class Program
 		{
 			Console.WriteLine(label + ": the trigger event does not fire");
 		}
-		Dictionary<object, string> now = new Dictionary<object, string>();
 		foreach (GameObject o in EngineLoop.Objects)
 		{
-			now[o] = State(o);
+			Note(label, o, State(o));
 		}
 		bl_HudManager huds = bl_HudManager.instance;
-		now[huds] = "rock counter " + GameManager.Instance.rockCounter + ", HUDs hidden " + huds.Huds[0].Hide + " " + huds.Huds[1].Hide + " " + huds.Huds[2].Hide
-			+ ", moveback " + Scene.Get("Track").GetComponent<trackGameObjects>().moveback + ", firstrock " + Scene.Get("cutter").GetComponent<makechilds>().firstrock;
-		foreach (KeyValuePair<object, string> state in now)
+		Note(label, huds, "rock counter " + GameManager.Instance.rockCounter + ", HUDs hidden " + huds.Huds[0].Hide + " " + huds.Huds[1].Hide + " " + huds.Huds[2].Hide
+			+ ", moveback " + Scene.Get("Track").GetComponent<trackGameObjects>().moveback + ", firstrock " + Scene.Get("cutter").GetComponent<makechilds>().firstrock);
+	}
+
+	static void Note(string label, object key, string state)
+	{
+		if (label != null && (!seen.TryGetValue(key, out string before) || before != state))
 		{
-			if (label != null && (!seen.TryGetValue(state.Key, out string before) || before != state.Value))
-			{
-				Console.WriteLine(label + ": " + state.Value);
-			}
-			seen[state.Key] = state.Value;
+			Console.WriteLine(label + ": " + state);
 		}
+		seen[key] = state;
 	}
 
 	static string State(GameObject o)

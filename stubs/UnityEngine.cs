@@ -349,7 +349,7 @@ namespace UnityEngine
 			{
 				Time.time = ++frame * Time.deltaTime;
 				List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
-				foreach (GameObject o in objects.ToArray())
+				foreach (GameObject o in objects)
 				{
 					behaviours.AddRange(o.GetComponents<MonoBehaviour>());
 				}
