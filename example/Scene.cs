@@ -33,12 +33,12 @@ public static class Scene
 		}
 
 		// The carried rock becomes the cutter's child 1, after "temprock".
-		GameObject cutter = Zone("cutter", new Vector3(1665, 31, 478));
+		GameObject cutter = Trigger("cutter", new Vector3(1665, 31, 478));
 		cutter.transform.localEulerAngles = new Vector3(300, 0, 0);
 		cutter.AddComponent<makechilds>().arrow = Off(Add("cutterArrow"));
 		Add("temprock", cutter, new Vector3(0, -2, 0)).AddComponent<BoxCollider>().gameObject.tag = "temprock";
 
-		rockContainer container = Zone("dropZone", new Vector3(1600, 12, 520)).AddComponent<rockContainer>();
+		rockContainer container = Trigger("dropZone", new Vector3(1600, 12, 520)).AddComponent<rockContainer>();
 		container.rcccam = Off(Add("rcccam"));
 		container.desCam = Add("desCam");
 		foreach (string name in new[] { "DumperTruck1", "DumperTruck3", "DumperTruck4", "DumperTruck5" })
@@ -57,7 +57,7 @@ public static class Scene
 		Add("destPoint").AddComponent<showDest>().transform.localScale = new Vector3();
 		Add("arrowPoint21").AddComponent<MeshRenderer>().enabled = false;
 
-		dropRocks unloading = Zone("unloadZone", new Vector3(1760, 22, 490)).AddComponent<dropRocks>();
+		dropRocks unloading = Trigger("unloadZone", new Vector3(1760, 22, 490)).AddComponent<dropRocks>();
 		unloading.cam = Off(Add("unloadCam"));
 		unloading.bottom = Add("bottom", flatbed1, new Vector3(0, 0.6f, 0.95f));
 		Add("lifter", flatbed1).transform.localEulerAngles = new Vector3(272, 0, 0);
@@ -70,10 +70,10 @@ public static class Scene
 			road.AddComponent<repeattex>().scrollSpeed = 0.5f;
 		}
 
-		Zone("path2", new Vector3(1780, 160, 950)).AddComponent<pathcollider2>();
-		Zone("path3", new Vector3(130, 5, 300)).AddComponent<pathcollider3>();
-		Zone("path4", new Vector3(1800, 170, 1200)).AddComponent<pathcollider4>();
-		Zone("path5", new Vector3(2050, 50, 1250)).AddComponent<pathcollider5>();
+		Trigger("path2", new Vector3(1780, 160, 950)).AddComponent<pathcollider2>();
+		Trigger("path3", new Vector3(130, 5, 300)).AddComponent<pathcollider3>();
+		Trigger("path4", new Vector3(1800, 170, 1200)).AddComponent<pathcollider4>();
+		Trigger("path5", new Vector3(2050, 50, 1250)).AddComponent<pathcollider5>();
 		Add("STAG2", null, new Vector3(1790, 160, 960)).AddComponent<Animation>();
 		Add("FOX2", null, new Vector3(1790, 171.29f, 1195)).AddComponent<Animation>();
 		Add("BEAR2", null, new Vector3(1820, 155.61f, 1215)).AddComponent<Animation>();
@@ -178,11 +178,11 @@ public static class Scene
 		return o;
 	}
 
-	private static GameObject Zone(string name, Vector3 position)
+	private static GameObject Trigger(string name, Vector3 position)
 	{
-		GameObject zone = Add(name, null, position);
-		zone.AddComponent<BoxCollider>();
-		return zone;
+		GameObject trigger = Add(name, null, position);
+		trigger.AddComponent<BoxCollider>();
+		return trigger;
 	}
 
 	private static GameObject Truck(string name, Vector3 position)
@@ -196,7 +196,7 @@ public static class Scene
 
 	private static void Rock(string name, Vector3 position, Vector3 pos, Vector3 rot)
 	{
-		GameObject rock = Zone(name, position);
+		GameObject rock = Trigger(name, position);
 		rock.tag = "rock";
 		rock.AddComponent<MeshCollider>();
 		cranePosition parking = rock.AddComponent<cranePosition>();

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
+using static Scene;
 
 // The scene and the engine's loop are static, so the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -14,11 +15,6 @@ public class GameTests
 	public GameTests()
 	{
 		Scene.Load();
-	}
-
-	static GameObject Get(string name)
-	{
-		return Scene.Get(name);
 	}
 
 	static List<bl_HudItem> Huds
