@@ -17,6 +17,7 @@ public class iTween : MonoBehaviour
 	private float begin;
 	private float time;
 	private bool running;
+	private bool add;
 	private Vector3 from;
 	private Vector3 to;
 
@@ -43,17 +44,22 @@ public class iTween : MonoBehaviour
 		Launch(target, "rotate", args);
 	}
 
+	public static void RotateAdd(GameObject target, Hashtable args)
+	{
+		Launch(target, "rotate", args, true);
+	}
+
 	public static void ScaleTo(GameObject target, Hashtable args)
 	{
 		Launch(target, "scale", args);
 	}
 
 	// A tween asked for again with the same arguments goes on; any other replaces it when it starts.
-	private static void Launch(GameObject target, string kind, Hashtable args)
+	private static void Launch(GameObject target, string kind, Hashtable args, bool add = false)
 	{
 		foreach (iTween other in target.GetComponents<iTween>())
 		{
-			if (other.kind == kind && Same(other.args, args))
+			if (other.kind == kind && other.add == add && Same(other.args, args))
 			{
 				return;
 			}
@@ -61,6 +67,7 @@ public class iTween : MonoBehaviour
 		iTween tween = target.AddComponent<iTween>();
 		tween.kind = kind;
 		tween.args = args;
+		tween.add = add;
 		tween.begin = Time.time + Number("delay", 0, args);
 	}
 
@@ -104,6 +111,16 @@ public class iTween : MonoBehaviour
 			}
 			from = Value;
 			to = new Vector3(Number("x", from.x, args), Number("y", from.y, args), Number("z", from.z, args));
+			if (add)
+			{
+				// RotateAdd turns by the amounts given, whole turns included.
+				to = from + new Vector3(Number("x", 0, args), Number("y", 0, args), Number("z", 0, args));
+			}
+			else if (kind == "rotate")
+			{
+				// RotateTo takes the shortest way round to the target angles.
+				from = new Vector3(Nearest(from.x, to.x), Nearest(from.y, to.y), Nearest(from.z, to.z));
+			}
 			time = args.ContainsKey("speed") ? (to - from).magnitude / Number("speed", 1, args) : Number("time", 1, args);
 		}
 		float t = time > 0 ? (Time.time - begin) / time : 1;
@@ -132,6 +149,13 @@ public class iTween : MonoBehaviour
 			t = (float)(Math.Pow(2, -10 * t) * Math.Sin((t - 0.075) * 2 * Math.PI / 0.3) + 1);
 		}
 		Value = from + (to - from) * t;
+	}
+
+	// The angle equal to from that lies within half a turn of to.
+	private static float Nearest(float from, float to)
+	{
+		float turn = (to - from) % 360;
+		return to - (turn > 180 ? turn - 360 : turn < -180 ? turn + 360 : turn);
 	}
 
 	private Vector3 Value
