@@ -3,4 +3,4 @@ using UnityEngine;
 /// <summary>
 /// Callback receiving a created mesh and the folder path it belongs to.
 /// </summary>
-public delegate void CreateMesh(GameObject mesh, string folderPatch);
+public delegate void CreateMesh(GameObject mesh, string folderPath);
